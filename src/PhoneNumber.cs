@@ -18,8 +18,7 @@ namespace PhoneNumber
         /// </summary>
         public PhoneNumber[] result()
         {
-            PhoneNumber[] p = new PhoneNumber[]{};
-            return p;
+            return new PhoneNumber[]{};
         }
 
         /// <summary>
